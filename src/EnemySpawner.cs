@@ -43,9 +43,6 @@ public class EnemySpawner : MonoBehaviour
                 addSpawn = addSpawn + 1;
                 respawnTime = (respawnTimeStart * addSpawn) * 0.5f;
             }
-            // This overwrites the value set just above, so the wait after a reset is always 3
-            // seconds, never the scaled one.
-            respawnTime = respawnTimeStart - respawTimeReduction;
         }
 
     }

@@ -53,14 +53,13 @@ public class PlayerMovement : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.S) && Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow) && Input.GetKey(KeyCode.DownArrow))
         {
-            // Down diagonals use 125 degrees rather than 135, so they aim 10 degrees off the true
-            // diagonal.
-            z = -125;
+            // Down diagonals face 135 degrees either way, along the diagonal the player moves in.
+            z = -135;
             dir = Quaternion.Euler(new Vector3(0, 0, z));
         }
         if (Input.GetKey(KeyCode.S) && Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow) && Input.GetKey(KeyCode.DownArrow))
         {
-            z = 125;
+            z = 135;
             dir = Quaternion.Euler(new Vector3(0, 0, z));
         }
 
