@@ -13,10 +13,12 @@ namespace UnityEngine
         internal static readonly List<Object> doomed = new List<Object>();
         static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
 
+        internal static IEnumerable<Component> components => objects.SelectMany(o => o.components);
+
         /// <summary>Calls Start on each behaviour in the scene that has not had it; returns them all.</summary>
         public static MonoBehaviour[] Start()
         {
-            MonoBehaviour[] behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
+            MonoBehaviour[] behaviours = components.OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
@@ -44,7 +46,7 @@ namespace UnityEngine
         /// <summary>Sends OnTriggerEnter2D to both objects of each pair of circles that begin to overlap.</summary>
         static void Touch()
         {
-            CircleCollider2D[] colliders = objects.SelectMany(o => o.components).OfType<CircleCollider2D>().ToArray();
+            CircleCollider2D[] colliders = components.OfType<CircleCollider2D>().ToArray();
             var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
             for (int i = 0; i < colliders.Length; i++)
             {
@@ -52,11 +54,11 @@ namespace UnityEngine
                 {
                     (CircleCollider2D a, CircleCollider2D b) = (colliders[i], colliders[j]);
                     Vector3 apart = a.transform.position - b.transform.position;
-                    if (MathF.Sqrt(apart.x * apart.x + apart.y * apart.y) < a.radius + b.radius && now.Add((a, b)) && !touching.Contains((a, b)))
-                    {
-                        a.gameObject.SendMessage("OnTriggerEnter2D");
-                        b.gameObject.SendMessage("OnTriggerEnter2D");
-                    }
+                    if (MathF.Sqrt(apart.x * apart.x + apart.y * apart.y) >= a.radius + b.radius) continue;
+                    now.Add((a, b));
+                    if (touching.Contains((a, b))) continue;
+                    a.gameObject.SendMessage("OnTriggerEnter2D");
+                    b.gameObject.SendMessage("OnTriggerEnter2D");
                 }
             }
             touching = now;

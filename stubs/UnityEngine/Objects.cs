@@ -34,7 +34,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Engine.doomed.Add(obj);
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            Engine.components.OfType<T>().FirstOrDefault();
 
         /// <summary>A destroyed object equals null, as in Unity.</summary>
         public static bool operator ==(Object a, Object b) =>
