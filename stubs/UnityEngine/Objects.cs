@@ -50,8 +50,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         internal override bool IsDestroyed => gameObject.IsDestroyed;
-
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class MonoBehaviour : Component
