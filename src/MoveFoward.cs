@@ -4,7 +4,7 @@ public class MoveFoward : MonoBehaviour
 {
     public float maxSpeed = 5f;
 
-    private float velocityMultiplayer;
+    private float velocityMultiplier;
 
     void Start()
     {
@@ -22,16 +22,16 @@ public class MoveFoward : MonoBehaviour
             switch (gameObject.tag)
             {
                 case "Enemy":
-                    velocityMultiplayer = 1f;
+                    velocityMultiplier = 1f;
                 break;
                 case "EnemyProjectile":
-                    velocityMultiplayer = 3f;
+                    velocityMultiplier = 3f;
                 break;
                 case "PlayerProjectile":
-                    velocityMultiplayer = 5f;
+                    velocityMultiplier = 5f;
                 break;
                 default:
-                    velocityMultiplayer = 1f;
+                    velocityMultiplier = 1f;
                 break;
 
             }
@@ -39,7 +39,7 @@ public class MoveFoward : MonoBehaviour
 
         // Moves along local up, so objects fly where they face; at maxSpeed 5 a player shot
         // travels 25 units a second.
-        Vector3 velocity = new Vector3(0, maxSpeed * Time.deltaTime, 0) * velocityMultiplayer;
+        Vector3 velocity = new Vector3(0, maxSpeed * Time.deltaTime, 0) * velocityMultiplier;
         pos += transform.rotation * velocity;
         transform.position = pos;
     }
