@@ -37,7 +37,7 @@ public class LevelManager : Singleton<LevelManager>
         tileInstance.transform.position = startPos;
     }
 
-    private void FileLevelWithTiles()
+    private void FillLevelWithTiles()
     {
 
         Vector3 worldStartPos = new Vector3(-20, 20, 0);
@@ -45,11 +45,11 @@ public class LevelManager : Singleton<LevelManager>
         float tileSizee = tile.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
 
         // Grid of 100 by 100 tiles going right and down from (-20, 20).
-        for (int yyy = 0; yyy < 100; yyy++)
+        for (int y = 0; y < 100; y++)
         {
-            for (int xxx = 0; xxx < 100; xxx++)
+            for (int x = 0; x < 100; x++)
             {
-                PlaceTile(xxx, yyy, worldStartPos);
+                PlaceTile(x, y, worldStartPos);
             }
         }
     }
