@@ -42,8 +42,6 @@ public class LevelManager : Singleton<LevelManager>
 
         Vector3 worldStartPos = new Vector3(-20, 20, 0);
 
-        float tileSizee = tile.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
-
         // Grid of 100 by 100 tiles going right and down from (-20, 20).
         for (int y = 0; y < 100; y++)
         {
