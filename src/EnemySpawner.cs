@@ -7,7 +7,7 @@ public class EnemySpawner : MonoBehaviour
     static float respawnTimeStart = 3;
     float timePassed2 = 0;
     float timePassed = 0;
-    float respawTimeReduction = 0;
+    float respawnTimeReduction = 0;
     /// <summary>
     /// Each wave waits respawnTime seconds, counted down in FixedUpdate.
     /// </summary>
@@ -34,12 +34,12 @@ public class EnemySpawner : MonoBehaviour
                 SpawnEnemy();
             }
             // Each wave trims 0.3 seconds off the wait: 3, 2.7, 2.4 and so on.
-            respawTimeReduction = respawTimeReduction + 0.3f;
-            respawnTime = respawnTimeStart - respawTimeReduction;
+            respawnTimeReduction = respawnTimeReduction + 0.3f;
+            respawnTime = respawnTimeStart - respawnTimeReduction;
             // Once the wait would drop below 0.6, the trim resets and each wave grows by one
             // enemy.
             if(respawnTime < 0.6f){
-                respawTimeReduction = 0;
+                respawnTimeReduction = 0;
                 addSpawn = addSpawn + 1;
                 respawnTime = (respawnTimeStart * addSpawn) * 0.5f;
             }
