@@ -26,7 +26,7 @@ public class EnemyShot : MonoBehaviour
 
             // Spawns the bullet half a unit ahead along the facing direction.
             Vector3 offset = transform.rotation * new Vector3(0, 0.5f, 0);
-            GameObject bulletInstance = Instantiate(enemybulletPrefab, transform.position + offset, transform.rotation);
+            Instantiate(enemybulletPrefab, transform.position + offset, transform.rotation);
 
 
         }

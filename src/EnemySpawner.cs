@@ -77,6 +77,6 @@ public class EnemySpawner : MonoBehaviour
             }
         }
 
-        GameObject enemy = Instantiate(enemyPrefab, spawnPosition, Quaternion.identity);
+        Instantiate(enemyPrefab, spawnPosition, Quaternion.identity);
     }
 }

@@ -40,7 +40,7 @@ public class PlayerShot : MonoBehaviour
             }
             else
             {
-                GameObject bulletInstance = Instantiate(bulletPrefab, transform.position + offset, transform.rotation);
+                Instantiate(bulletPrefab, transform.position + offset, transform.rotation);
             }
         }
     }
